@@ -1,4 +1,3 @@
-using FenraNo.BindingHelpers;
 using System;
 using System.Linq;
 using System.Windows;
