@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace FenraNo.Example
+{
+    public partial class App : Application
+    {
+    }
+}
