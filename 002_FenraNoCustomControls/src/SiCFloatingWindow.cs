@@ -284,7 +284,7 @@ namespace FenraNo.CustomControls
         {
             base.OnMouseMove(e);
 
-            if (!_isDragMoveArmed || IsInDragMove)
+            if (!_isDragMoveArmed)
             {
                 return;
             }
