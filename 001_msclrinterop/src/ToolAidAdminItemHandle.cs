@@ -25,9 +25,8 @@ namespace msclr.interop
 			// finalizer after Dispose, does nothing.
 			if (ptr != null)
 			{
-				// The record is torn down through the SiSToolAidItemInfo destructor, reached by
-				// casting the pointer. Freeing the memory follows.
-				NativeModule.Delete_SiSToolAidItemInfo_SiSToolAidItemInfo((SiSToolAidItemInfo*)ptr);
+				// The record is torn down through its own destructor. Freeing the memory follows.
+				NativeModule.Delete_SiSToolAidAdminItemInfo_SiSToolAidAdminItemInfo(ptr);
 				NativeModule.delete(ptr);
 				// Cleared so that no later path frees the same record twice.
 				toPtr = null;

@@ -76,6 +76,10 @@ namespace msclr.interop
 		{
 		}
 
+		public static void Delete_SiSToolAidAdminItemInfo_SiSToolAidAdminItemInfo(SiSToolAidAdminItemInfo* ptr)
+		{
+		}
+
 		public static void Delete_SiSAcqAreaInfo_SiSAcqAreaInfo(SiSAcqAreaInfo* ptr, uint flags)
 		{
 			DeletingDestructor(ptr, flags);
