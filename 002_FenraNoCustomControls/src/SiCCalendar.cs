@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
@@ -83,8 +84,12 @@ namespace FenraNo.CustomControls
             BlackoutDates.Clear();
             // This blocks DateTime.MinValue through the day before the given date. For example,
             // 2024-05-10 blocks everything up to 2024-05-09, so the given date stays selectable.
-            // If the date is DateTime.MinValue, AddDays(-1) throws ArgumentOutOfRangeException. If
-            // the date is already selected, Calendar rejects the blackout range with an exception.
+            // If the date is DateTime.MinValue, AddDays(-1) throws ArgumentOutOfRangeException.
+            // Calendar rejects a blackout range that holds a selected date, so the range ends
+            // before the earliest selected date when that lies before the given date or today.
+            DateTime? firstSelected = SelectedDates.Count > 0 ? SelectedDates.Min() : (DateTime?)null;
+            if (firstSelected < (currentDate ?? DateTime.Today))
+                currentDate = firstSelected;
             if (currentDate != null && currentDate.HasValue)
                 BlackoutDates.Add(new CalendarDateRange(DateTime.MinValue, currentDate.Value.AddDays(-1)));
             else

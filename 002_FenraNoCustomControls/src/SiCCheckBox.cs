@@ -63,12 +63,12 @@ namespace FenraNo.CustomControls
         /// <summary>
         /// Identifiziert das <see cref="CheckedBrush"/>-Dependency Property. 
         /// </summary>
-        public static readonly DependencyProperty CheckedBrushProperty = DependencyProperty.Register("CheckedBrush", typeof(SolidColorBrush), typeof(SiCCheckBox), new FrameworkPropertyMetadata(Application.Current.TryFindResource("IDGB_Selection") as SolidColorBrush));
+        public static readonly DependencyProperty CheckedBrushProperty = DependencyProperty.Register("CheckedBrush", typeof(SolidColorBrush), typeof(SiCCheckBox), new FrameworkPropertyMetadata(Application.Current?.TryFindResource("IDGB_Selection") as SolidColorBrush));
 
         /// <summary>
         /// Identifiziert das <see cref="CheckedForeground"/>-Dependency Property. 
         /// </summary>
-        public static readonly DependencyProperty CheckedForegroundProperty = DependencyProperty.Register("CheckedForeground", typeof(SolidColorBrush), typeof(SiCCheckBox), new FrameworkPropertyMetadata(Application.Current.TryFindResource("IDGB_Selection") as SolidColorBrush));
+        public static readonly DependencyProperty CheckedForegroundProperty = DependencyProperty.Register("CheckedForeground", typeof(SolidColorBrush), typeof(SiCCheckBox), new FrameworkPropertyMetadata(Application.Current?.TryFindResource("IDGB_Selection") as SolidColorBrush));
 
         /// <summary>
         /// Identifiziert das <see cref="IsChanged"/>-Dependency Property. 

@@ -614,8 +614,10 @@ namespace FenraNo.CustomControls
                 string numberPattern = @"(\d+)";
                 Match numMatch = Regex.Match(comboBox.Text, numberPattern);
                 // Once the first run of digits reaches MaxLength, focus moves on; with MaxLength
-                // 2, typing "1" then "2" in the day box moves to the next box after "12".
-                if (numMatch != null && numMatch.Length >= comboBox.MaxLength)
+                // 2, typing "1" then "2" in the day box moves to the next box after "12". Only a
+                // box that holds the keyboard focus passes it on: padding or a new DateValue
+                // changes the text of a box that the user is not typing in.
+                if (numMatch != null && numMatch.Length >= comboBox.MaxLength && comboBox.IsKeyboardFocusWithin)
                 {
                     TraversalRequest tRequest = new TraversalRequest(FocusNavigationDirection.Next);
                     IInputElement focused = Keyboard.FocusedElement;

@@ -326,9 +326,8 @@ namespace FenraNo.CustomControls
                     // arrange.
                     if (sizeChanged)
                     {
-                        // This caps the overlap pass below. The counter is not reset per sweep, so
-                        // it limits the total number of per-panel steps across all sweeps, and
-                        // exceeding it throws.
+                        // This caps the number of sweeps of the overlap pass below; exceeding it
+                        // throws.
                         const int maxNeededIterations = 100;
                         // With a rounding of 0 every Math.Round below rounds to whole
                         // device-independent pixels.
@@ -565,12 +564,12 @@ namespace FenraNo.CustomControls
                                         }
                                     }
                                     lastDockableBounds = dockedBounds;
-                                    iterationSteps++;
-                                    if (iterationSteps > maxNeededIterations)
-                                    {
-                                        throw new InvalidOperationException("Could not arrange the SidePanels.");
-                                    }
                                     totalDockHeight = totalDockHeight + dockedBounds.Height;
+                                }
+                                iterationSteps++;
+                                if (iterationSteps > maxNeededIterations)
+                                {
+                                    throw new InvalidOperationException("Could not arrange the SidePanels.");
                                 }
                             } while (farthestOver);
                         }

@@ -287,9 +287,10 @@ namespace FenraNo.CustomControls
             {
                 var newValue = (Size?)args.NewValue;
 
-                // A docked user size is applied at once. Clearing it while docked falls back to
-                // the queued content-based size.
-                if (newValue.HasValue)
+                // A docked user size is applied at once; while floating it is kept for UpdateSize
+                // after the panel docks. Clearing it while docked falls back to the queued
+                // content-based size.
+                if (newValue.HasValue && sidePanel.IsDocked)
                 {
                     sidePanel.SetSize(newValue.Value);
                 }
@@ -676,9 +677,10 @@ namespace FenraNo.CustomControls
 
         public Size GetDesiredSize()
         {
-            // The first request measures the content at once. Later requests return the cached
-            // value, which OnChildDesiredSizeChanged keeps current.
-            if (_childDesiredMaxSize.IsEmpty)
+            // The first request measures the content at once: the field starts as (0,0), not
+            // Empty. Later requests return the cached value, which OnChildDesiredSizeChanged
+            // keeps current.
+            if (_childDesiredMaxSize.IsEmpty || _childDesiredMaxSize.Equals(default(Size)))
             {
                 UpdateMaxChildDesiredSize();
             }
@@ -729,7 +731,7 @@ namespace FenraNo.CustomControls
 
         protected override void OnPreviewMouseMove(MouseEventArgs e)
         {
-            base.OnMouseMove(e);
+            base.OnPreviewMouseMove(e);
 
             if (e.LeftButton == MouseButtonState.Pressed)
             {
@@ -1016,8 +1018,8 @@ namespace FenraNo.CustomControls
 
         private void UpdateMaxChildDesiredSize()
         {
-            // Measuring needs content and a DataContext. Otherwise the queued flag stays set and
-            // no further measure is queued.
+            // Measuring needs content and a DataContext. Either way the queued flag is cleared, so
+            // a later change queues a new measure.
             if (VisualChildrenCount > 0 && DataContext != null)
             {
                 UIElement content = GetVisualChild(0) as UIElement;
@@ -1040,20 +1042,20 @@ namespace FenraNo.CustomControls
 
                             OnDockableDesiredSizeChanged();
                         }
-
-                        if (_isRefreshChildMaxDesiredSizeQueued)
-                        {
-                            _isRefreshChildMaxDesiredSizeQueued = false;
-                        }
                     }
                 }
+            }
+
+            if (_isRefreshChildMaxDesiredSizeQueued)
+            {
+                _isRefreshChildMaxDesiredSizeQueued = false;
             }
         }
 
         private void UpdateSize(bool isAfterIdle)
         {
-            // Skipped while there is no DataContext or while a drag is running. The queued flag
-            // then stays set until a later run succeeds.
+            // Skipped while there is no DataContext or while a drag is running. The queued flag is
+            // cleared either way, so a later request, such as the one after a drag, queues again.
             if (DataContext != null && !IsInDragMove)
             {
                 // A stored user size for the current mode wins. Content sizing is used only when
@@ -1070,11 +1072,11 @@ namespace FenraNo.CustomControls
                 {
                     ResizeToContent(); // Größe anpassen, wenn kein spezieller Wert gesetzt wurde. Für das Andocken dienen weiterhin UserDefinedSize (diese wird nicht häufig benutzt, daher ohne die Queue aufrufen) bzw. FloatingSize (für das "Mitditziehende" Aussehen im Float-Mode).
                 }
+            }
 
-                if (isAfterIdle)
-                {
-                    _isUpdateSizeQueued = false;
-                }
+            if (isAfterIdle)
+            {
+                _isUpdateSizeQueued = false;
             }
         }
 

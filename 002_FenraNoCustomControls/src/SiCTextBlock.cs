@@ -303,8 +303,9 @@ namespace FenraNo.CustomControls
             SiCTextBlock element = d as SiCTextBlock;
             // The ref value is accepted with or without quotes, and matching ignores case. For
             // example, "Siehe <link ref=A1>hier</link>." gives the run "Siehe ", a hyperlink
-            // "hier" with Target A1, and the run ".".
-            string pattern = @"<link ref=""?(?<ref>.+)""?>(?<content>.+)</link>";
+            // "hier" with Target A1, and the run ".". The ref value stops at a quote or the tag's
+            // end and the content at the first closing tag, so each link tag is matched alone.
+            string pattern = @"<link ref=""?(?<ref>[^"">]+)""?>(?<content>.+?)</link>";
             int index = 0;
 
             if (element != null && element.EvaluatedText != null)

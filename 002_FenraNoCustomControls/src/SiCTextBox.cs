@@ -420,8 +420,12 @@ namespace FenraNo.CustomControls
                         SetCurrentValue(IsNumericalValueOutOfRangeProperty, (value <= NumericalValueRangeMaximum &&
                                         value >= NumericalValueRangeMinimum) ? false : true);
                         // Whenever the text parses, validation errors on the Text binding are
-                        // cleared, whether the value is in range or not.
-                        Validation.ClearInvalid(GetBindingExpression(TextProperty));
+                        // cleared, whether the value is in range or not. Unbound text has none.
+                        BindingExpression textBinding = GetBindingExpression(TextProperty);
+                        if (textBinding != null)
+                        {
+                            Validation.ClearInvalid(textBinding);
+                        }
                     }
                     else
                     {
@@ -511,8 +515,8 @@ namespace FenraNo.CustomControls
                 //nur das getrimmte Zeug soll zurückgegeben werden.
                 SetCurrentValue(TextProperty, (Text.Trim()));
 
-                // Routed commands receive CommandTarget for routing. Any other ICommand gets only
-                // the parameter.
+                // Routed commands receive CommandTarget for routing, and run only when that target
+                // allows it. Any other ICommand gets only the parameter.
                 RoutedCommand command = this.Command as RoutedCommand;
 
                 // Wenn der Befehl ein RoutedCommand 
@@ -522,7 +526,7 @@ namespace FenraNo.CustomControls
                     command.Execute(CommandParameter, CommandTarget);
                 }
                 // Wenn es kein RoutedCommand ist und Parameter + Target nicht unbedingt nötig sind.
-                else if (Command.CanExecute(CommandParameter))
+                else if (command == null && Command.CanExecute(CommandParameter))
                 {
                     Command.Execute(CommandParameter);
                 }
@@ -540,10 +544,11 @@ namespace FenraNo.CustomControls
             {
                 var pastedText = e.DataObject.GetData(typeof(string)).ToString();
                 // Every character is checked on its own, so a single invalid character rejects the
-                // whole paste.
+                // whole paste. A FloatOnly box takes a decimal separator, as when typing.
                 foreach (char character in pastedText)
                 {
-                    if (!ValidateInputText(character.ToString()))
+                    bool isSeparator = InputPattern == SiEInputPatternTextBox.FloatOnly && (character == '.' || character == ',');
+                    if (!isSeparator && !ValidateInputText(character.ToString()))
                     {
                         e.CancelCommand();
                         break;
