@@ -10,7 +10,7 @@ namespace msclr.interop
 		/// Native record owned by this wrapper. Every dispose path releases it through
 		/// ReleaseNative.
 		/// </summary>
-		private unsafe NativeBlock32_001* toPtr;
+		private unsafe NativeList* toPtr;
 		private readonly marshal_context context;
 
 		private void Destroy()

@@ -10,7 +10,7 @@ namespace msclr.interop
 		/// Native record owned by this wrapper. Every dispose path releases it through
 		/// ReleaseNative.
 		/// </summary>
-		private unsafe NativeBlock32_002* toPtr;
+		private unsafe NativeQueue* toPtr;
 		private readonly marshal_context context;
 
 		private void Destroy()

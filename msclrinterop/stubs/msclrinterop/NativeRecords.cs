@@ -5,9 +5,6 @@ namespace msclr.interop
 {
 	// The native records that the handles point at. Their layout lives on the native side, so
 	// here they are opaque.
-	internal struct NativeBlock32_001 { }
-	internal struct NativeBlock32_002 { }
-	internal struct NativeBlock32_008 { }
 	internal struct NativeBuffer { }
 	internal struct NativeCache { }
 	internal struct NativeFilter { }
@@ -15,11 +12,14 @@ namespace msclr.interop
 	internal struct NativeGauge { }
 	internal struct NativeGroup { }
 	internal struct NativeIndex { }
+	internal struct NativeList { }
 	internal struct NativeLock { }
 	internal struct NativeMap { }
+	internal struct NativeMatrix { }
 	internal struct NativeModel { }
 	internal struct NativeNode { }
 	internal struct NativePlayer { }
+	internal struct NativeQueue { }
 	internal struct NativeSession { }
 	internal struct NativeTable { }
 	internal struct NativeTimer { }
