@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using FenraNo.CustomControls;
 using SiEffects;
 
 namespace FenraNo.CustomControls
@@ -301,7 +300,7 @@ namespace FenraNo.CustomControls
             // Nothing is arranged while the area has no presentation source or a zero width or
             // height, because GetDockAreaScreenBounds then returns Rect.Empty; _lastLocation is
             // also left unchanged in that case.
-            var screenBounds = GetDockAreaScreenBounds(); ;
+            var screenBounds = GetDockAreaScreenBounds();
             if (!screenBounds.IsEmpty)
             {
                 // A stored location of exactly (0,0) is treated as "not yet recorded", so the
@@ -331,14 +330,14 @@ namespace FenraNo.CustomControls
                         const int maxNeededIterations = 100;
                         // With a rounding of 0 every Math.Round below rounds to whole
                         // device-independent pixels.
-                        const double rounding = 0;
+                        const int rounding = 0;
 
                         #region Preprocessing
 
                         var dockablesWithUserHeight = _dockedDockables.Where(dockable => dockable.UserDefinedSize.HasValue);
                         var minimalHeightDockables = _dockedDockables.Where(dockable => !dockable.UserDefinedSize.HasValue);
-                        IEnumerable<SiIDockable> automaticAssingedHeightDockables = Enumerable.Empty<SiIDockable>();
-                        var userDefinedHeightSum = dockablesWithUserHeight.Select(dockable => Math.Round(dockable.UserDefinedSize.Value.Height, (int)rounding)).Sum();
+                        IEnumerable<SiIDockable> automaticAssignedHeightDockables = Enumerable.Empty<SiIDockable>();
+                        var userDefinedHeightSum = dockablesWithUserHeight.Select(dockable => Math.Round(dockable.UserDefinedSize.Value.Height, rounding)).Sum();
                         double scaleFactor = 1;
                         double desiredHeightSum = 0;
                         double stackedHeight = 0;
@@ -346,7 +345,7 @@ namespace FenraNo.CustomControls
                         // height and the rest get their desired height. For example, an area of
                         // 600 with user heights 200 and desired heights 150 + 300 gives -50, so
                         // the panels must shrink.
-                        double freeArea = Math.Round(ActualHeight - userDefinedHeightSum - minimalHeightDockables.Select(dockable => Math.Round(dockable.GetDesiredSize().Height, (int)rounding)).Sum(), (int)rounding);
+                        double freeArea = Math.Round(ActualHeight - userDefinedHeightSum - minimalHeightDockables.Select(dockable => Math.Round(dockable.GetDesiredSize().Height, rounding)).Sum(), rounding);
 
                         var prevCount = 0;
                         var allowedSize = RenderSize;
@@ -361,25 +360,25 @@ namespace FenraNo.CustomControls
                         {
                             do
                             {
-                                prevCount = automaticAssingedHeightDockables.Count();
-                                desiredHeightSum = automaticAssingedHeightDockables.Select(dockable => Math.Round(dockable.GetDesiredSize().Height, (int)rounding)).Sum();
+                                prevCount = automaticAssignedHeightDockables.Count();
+                                desiredHeightSum = automaticAssignedHeightDockables.Select(dockable => Math.Round(dockable.GetDesiredSize().Height, rounding)).Sum();
                                 var occupiedHeight = userDefinedHeightSum + Math.Max(desiredHeightSum, 0);
                                 // The remaining height is split evenly among the panels still
                                 // capped. For example, 600 - 200 user - 0 gives 400 / 2 = 200 per
                                 // panel on the first pass.
-                                allowedSize = new Size(ActualWidth, Math.Max(0, Math.Round(ActualHeight - occupiedHeight, (int)rounding) / minimalHeightDockables.Count()));
+                                allowedSize = new Size(ActualWidth, Math.Max(0, Math.Round(ActualHeight - occupiedHeight, rounding) / minimalHeightDockables.Count()));
                                 // Panels whose desired height already fits the share are moved out
                                 // of the capped set, which frees more height for the rest on the
                                 // next pass.
-                                automaticAssingedHeightDockables =
+                                automaticAssignedHeightDockables =
                                     _dockedDockables.Where(
                                         dockable =>
-                                        Math.Round(dockable.GetDesiredSize().Height, (int)rounding) < allowedSize.Height)
+                                        Math.Round(dockable.GetDesiredSize().Height, rounding) < allowedSize.Height)
                                         .Except(dockablesWithUserHeight) ;
 
-                                minimalHeightDockables = minimalHeightDockables.Except(automaticAssingedHeightDockables);
+                                minimalHeightDockables = minimalHeightDockables.Except(automaticAssignedHeightDockables);
                             }
-                            while (automaticAssingedHeightDockables.Count() > prevCount && minimalHeightDockables.Any());
+                            while (automaticAssignedHeightDockables.Count() > prevCount && minimalHeightDockables.Any());
 
                             #region ScaleFactor
 
@@ -410,7 +409,7 @@ namespace FenraNo.CustomControls
                             var oldBounds = dockable.GetBounds();
                             // The initial size is overwritten just below; only the left edge and
                             // top of the old bounds carry over.
-                            var newBounds = new Rect(oldBounds.Left, dockable.GetBounds().Top, ActualWidth, ActualHeight);
+                            var newBounds = new Rect(oldBounds.Left, oldBounds.Top, ActualWidth, ActualHeight);
                             if (dockable.UserDefinedSize != null)
                             {
                                 newBounds.Size = new Size(allowedSize.Width, dockable.UserDefinedSize.Value.Height * scaleFactor);
@@ -465,7 +464,7 @@ namespace FenraNo.CustomControls
                         if (freeArea > 0)
                         {
                             var iterationSteps = 0;
-                            bool farthestOver;
+                            bool boundsChanged;
                             do
                             {
                                 var lastDockableBounds = Rect.Empty;
@@ -475,20 +474,20 @@ namespace FenraNo.CustomControls
                                 var dockedEnumerator = _dockedDockables.GetEnumerator();
                                 dockedEnumerator.MoveNext();
 
-                                farthestOver = false;
-                                double? distanceUp;
-                                double? distanceBelow = 0;
+                                boundsChanged = false;
+                                double freeAbove;
+                                double freeBelow = 0;
                                 var totalDockHeight = 0.0;
                                 foreach (var dockable in _dockedDockables)
                                 {
                                     var dockedBounds = dockedDockableBounds[dockable];
-                                    double? distanceToTop = 0;
-                                    double? distanceToBottom = 0;
+                                    double distanceToTop = 0;
+                                    double distanceToBottom = 0;
 
                                     #region Minimalgrenzen
                                     if (!dockedBounds.IsEmpty)
                                     {
-                                        if (Math.Round(dockedBounds.Top, (int)rounding) < Math.Round(screenBounds.Top, (int)rounding))
+                                        if (Math.Round(dockedBounds.Top, rounding) < Math.Round(screenBounds.Top, rounding))
                                         {
                                             if (lastDockableBounds.IsEmpty)
                                             {
@@ -506,14 +505,14 @@ namespace FenraNo.CustomControls
                                         // bottom lines up with the area's bottom.
                                         if (Math.Ceiling(dockedBounds.Bottom) > Math.Floor(screenBounds.Bottom))
                                         {
-                                            dockedBounds.Y = Math.Round(screenBounds.Bottom - dockedBounds.Height, (int)rounding);
+                                            dockedBounds.Y = Math.Round(screenBounds.Bottom - dockedBounds.Height, rounding);
                                         }
 
                                         #region Abstand Oben
-                                        distanceToTop = Math.Round(dockedBounds.Top - lastDockableBounds.Bottom, (int)rounding);
+                                        distanceToTop = Math.Round(dockedBounds.Top - lastDockableBounds.Bottom, rounding);
                                         if (Rect.Empty == lastDockableBounds)
                                         {
-                                            distanceToTop = Math.Round(dockedBounds.Top - screenBounds.Top, (int)rounding);
+                                            distanceToTop = Math.Round(dockedBounds.Top - screenBounds.Top, rounding);
                                         }
                                         #endregion
                                     }
@@ -522,28 +521,27 @@ namespace FenraNo.CustomControls
                                     #region Abstand Unten
                                     if (dockedEnumerator.MoveNext() && dockedEnumerator.Current != null)
                                     {
-                                        var lastbound = dockedDockableBounds[dockedEnumerator.Current];
-                                        distanceToBottom = Math.Round(lastbound.Top - dockedBounds.Bottom, (int)rounding);
-                                        double tempDistance = 0;
-                                        // distanceBelow is the room the current panel could still
+                                        var nextBounds = dockedDockableBounds[dockedEnumerator.Current];
+                                        distanceToBottom = Math.Round(nextBounds.Top - dockedBounds.Bottom, rounding);
+                                        // freeBelow is the room the current panel could still
                                         // move down, which is the space to the area bottom minus
                                         // the heights of all panels below it, never less than 0.
-                                        var lastIntersectCalculation = Math.Round(screenBounds.Bottom, (int)rounding) - Math.Round(dockedBounds.Bottom, (int)rounding);
+                                        var lastIntersectCalculation = Math.Round(screenBounds.Bottom, rounding) - Math.Round(dockedBounds.Bottom, rounding);
                                         var remainder = _dockedDockables.SkipWhile(
                                             dockedDockable =>
                                             !dockedDockable.Equals(dockedEnumerator.Current));
-                                        distanceBelow = Math.Max(tempDistance, lastIntersectCalculation - remainder.Sum(dockedDockable => Math.Round(dockedDockableBounds[dockedDockable].Height, (int)rounding)));
+                                        freeBelow = Math.Max(0, lastIntersectCalculation - remainder.Sum(dockedDockable => Math.Round(dockedDockableBounds[dockedDockable].Height, rounding)));
                                     }
                                     else
                                     {
-                                        distanceToBottom = Math.Round(screenBounds.Bottom - dockedBounds.Bottom, (int)rounding);
-                                        distanceBelow = Math.Max((double)distanceToBottom, 0);
+                                        distanceToBottom = Math.Round(screenBounds.Bottom - dockedBounds.Bottom, rounding);
+                                        freeBelow = Math.Max(distanceToBottom, 0);
                                     }
                                     #endregion
 
-                                    // distanceUp is how far the panel could move up before
+                                    // freeAbove is how far the panel could move up before
                                     // touching the stacked heights of the panels above it.
-                                    distanceUp = Math.Max(Math.Round(dockedBounds.Top - screenBounds.Y - totalDockHeight, (int)rounding), 0);
+                                    freeAbove = Math.Max(Math.Round(dockedBounds.Top - screenBounds.Y - totalDockHeight, rounding), 0);
                                     if (!dockedBounds.IsEmpty)
                                     {
                                         // Only overlaps are resolved here, a negative gap either
@@ -551,27 +549,26 @@ namespace FenraNo.CustomControls
                                         // are left alone.
                                         if (distanceToBottom < 0 || distanceToTop < 0)
                                         {
-                                            dockedBounds.Offset(CalculateOffset((double)distanceUp, (double)distanceBelow, (double)distanceToTop, (double)distanceToBottom));
+                                            dockedBounds.Offset(CalculateOffset(freeAbove, freeBelow, distanceToTop, distanceToBottom));
                                         }
 
-                                        var tempRect = dockedDockableBounds[dockable];
                                         // Any change triggers another sweep, since moving one
                                         // panel can create a new overlap with its neighbour.
-                                        if (!tempRect.Equals(dockedBounds))
+                                        if (!dockedDockableBounds[dockable].Equals(dockedBounds))
                                         {
                                             dockedDockableBounds[dockable] = dockedBounds;
-                                            farthestOver = true;
+                                            boundsChanged = true;
                                         }
                                     }
                                     lastDockableBounds = dockedBounds;
-                                    totalDockHeight = totalDockHeight + dockedBounds.Height;
+                                    totalDockHeight += dockedBounds.Height;
                                 }
                                 iterationSteps++;
                                 if (iterationSteps > maxNeededIterations)
                                 {
                                     throw new InvalidOperationException("Could not arrange the SidePanels.");
                                 }
-                            } while (farthestOver);
+                            } while (boundsChanged);
                         }
 
                         #region update Dockables
@@ -579,7 +576,7 @@ namespace FenraNo.CustomControls
                         // The flag suppresses the location and size events raised by SetLocation
                         // and SetSize below, so those handlers do not start a nested arrange.
                         _ignoreBoundsChanged = true;
-                        double rubberBoundBottom = 0;
+                        double previousBottom = 0;
                         foreach (var dockable in _dockedDockables)
                         {
                             if (dockedDockableBounds.ContainsKey(dockable))
@@ -593,13 +590,12 @@ namespace FenraNo.CustomControls
                                     // Top resizing is turned off when a panel touches the panel
                                     // above it, allowing up to 1 pixel of gap, so its top edge
                                     // cannot be dragged into the neighbour.
-                                    dockable.IsTopResizingEnabled = newBounds.Y - rubberBoundBottom > 1;
+                                    dockable.IsTopResizingEnabled = newBounds.Y - previousBottom > 1;
                                     // The stored offset is updated so that a later resize of the
                                     // area keeps this new relative position.
                                     dockable.DockedOffset = (newBounds.Y - screenBounds.Y) / ActualHeight;
                                 }
-                                var tempBounds = dockable.GetBounds();
-                                rubberBoundBottom = tempBounds.Bottom;
+                                previousBottom = dockable.GetBounds().Bottom;
                             }
                         }
                         #endregion
@@ -635,54 +631,51 @@ namespace FenraNo.CustomControls
         /// </summary>
         /// <param name="freeAbove">Der freie Platz über dem aktuellen <see cref="SiIDockable"/></param>
         /// <param name="freeBelow">Der freie Platz unter dem aktulle <see cref="SiIDockable"/></param>
-        /// <param name="distanceUp">Die Distanz nach oben vom <see cref="SiIDockable"/> gemessen aus</param>
-        /// <param name="distanceDown">Die Distanz nach unten vom <see cref="SiIDockable"/> gemessen aus</param>
+        /// <param name="distanceToTop">Die Distanz nach oben vom <see cref="SiIDockable"/> gemessen aus</param>
+        /// <param name="distanceToBottom">Die Distanz nach unten vom <see cref="SiIDockable"/> gemessen aus</param>
         /// <returns>Der Vektor für das Verschieben des <see cref="SiIDockable"/></returns>
-        private static Vector CalculateOffset(double freeAbove, double freeBelow, double distanceUp, double distanceDown)
+        private static Vector CalculateOffset(double freeAbove, double freeBelow, double distanceToTop, double distanceToBottom)
         {
             var resultVector = new Vector(0, 0);
-            // The parameters are passed in a different order from their names at the call site.
-            // The call passes distanceUp as freeAbove, distanceBelow as freeBelow, distanceToTop
-            // as distanceUp and distanceToBottom as distanceDown. Only the y component is ever
-            // set.
-            if (distanceDown < 0 && distanceUp < 0)
+            // Only the y component is ever set.
+            if (distanceToBottom < 0 && distanceToTop < 0)
             {
-                if (freeAbove >= distanceUp)
+                if (freeAbove >= distanceToTop)
                 {
-                    resultVector = new Vector(0, -distanceUp);
+                    resultVector = new Vector(0, -distanceToTop);
                 }
-                else if (freeBelow <= distanceUp)
+                else if (freeBelow <= distanceToTop)
                 {
-                    resultVector = new Vector(0, (-freeAbove + Math.Abs(distanceUp)));
+                    resultVector = new Vector(0, (-freeAbove + Math.Abs(distanceToTop)));
                 }
                 else
                 {
-                    resultVector = new Vector(0, Math.Abs(distanceUp));
+                    resultVector = new Vector(0, Math.Abs(distanceToTop));
                 }
             }
-            else if (distanceDown < 0 && freeAbove + distanceUp > 0)
+            else if (distanceToBottom < 0 && freeAbove + distanceToTop > 0)
             {
-                if (freeBelow <= Math.Abs(distanceDown))
+                if (freeBelow <= Math.Abs(distanceToBottom))
                 {
-                    if (freeAbove + distanceUp >= Math.Abs(distanceDown))
+                    if (freeAbove + distanceToTop >= Math.Abs(distanceToBottom))
                     {
-                        resultVector = new Vector(0, distanceDown);
+                        resultVector = new Vector(0, distanceToBottom);
                     }
                     else
                     {
-                        resultVector = new Vector(0, freeAbove + distanceUp + distanceDown);
+                        resultVector = new Vector(0, freeAbove + distanceToTop + distanceToBottom);
                     }
                 }
             }
-            else if (distanceUp < 0)
+            else if (distanceToTop < 0)
             {
-                if (freeBelow >= Math.Abs(distanceUp))
+                if (freeBelow >= Math.Abs(distanceToTop))
                 {
-                    resultVector = new Vector(0, Math.Abs(distanceUp));
+                    resultVector = new Vector(0, Math.Abs(distanceToTop));
                 }
-                else if (freeBelow < Math.Abs(distanceUp))
+                else if (freeBelow < Math.Abs(distanceToTop))
                 {
-                    resultVector = new Vector(0, (freeBelow + distanceUp));
+                    resultVector = new Vector(0, (freeBelow + distanceToTop));
                 }
             }
             return resultVector;
@@ -695,20 +688,20 @@ namespace FenraNo.CustomControls
         /// <param name="d2">The second dockable.</param>
         private int YPositionComparison(SiIDockable d1, SiIDockable d2)
         {
-            var comparsionResult = 0;
+            var comparisonResult = 0;
             var d1YPos = d1.GetBounds().Y;
             var d2YPos = d2.GetBounds().Y;
 
             if (d1YPos < d2YPos)
             {
-                comparsionResult = -1;
+                comparisonResult = -1;
             }
             else if (d1YPos > d2YPos)
             {
-                comparsionResult = 1;
+                comparisonResult = 1;
             }
 
-            return comparsionResult;
+            return comparisonResult;
         }
 
         /// <summary>
