@@ -56,7 +56,7 @@ namespace FenraNo.CustomControls
         /// dispatcher queue at a time.
         /// </summary>
         private bool _isUpdateSizeQueued;
-        private bool _isRefreshChildMaxDesiredSizeQueued;
+        private bool _isUpdateMaxChildDesiredSizeQueued;
 
         /// <summary>
         /// Static and shared by every side panel, so any panel can find drop areas in any window.
@@ -115,12 +115,12 @@ namespace FenraNo.CustomControls
         /// </summary>
         public static readonly DependencyProperty IsDockableSidePanelWindowOverProperty = IsDockableSidePanelWindowOverPropertyKey.DependencyProperty;
 
-        private static readonly DependencyPropertyKey _IsNonDockableSidePanelWindowOverPropertyKey = DependencyProperty.RegisterAttachedReadOnly("IsNonDockableSidePanelWindowOver", typeof(bool), typeof(SiCSidePanelWindow), new PropertyMetadata(false));
+        private static readonly DependencyPropertyKey IsNonDockableSidePanelWindowOverPropertyKey = DependencyProperty.RegisterAttachedReadOnly("IsNonDockableSidePanelWindowOver", typeof(bool), typeof(SiCSidePanelWindow), new PropertyMetadata(false));
 
         /// <summary>
         /// Ein Bezeichner für die IsNonDockableSidePanelWindowOver-Abhängigkeitseigenschaft.
         /// </summary>
-        public static readonly DependencyProperty IsNonDockableSidePanelWindowOverProperty = _IsNonDockableSidePanelWindowOverPropertyKey.DependencyProperty;
+        public static readonly DependencyProperty IsNonDockableSidePanelWindowOverProperty = IsNonDockableSidePanelWindowOverPropertyKey.DependencyProperty;
 
         /// <summary>
         /// Ein Bezeichner für die <see cref="P:FenraNo.CustomControls.SiCSidePanelWindow.RemeasureChildTrigger"/>-Abhängigkeitseigenschaft.
@@ -150,7 +150,7 @@ namespace FenraNo.CustomControls
                     
                     // A docked panel is placed by its dock host, so automatic on-screen placement
                     // is only active while floating.
-                    sidePanel.SetCurrentValue(SiCFloatingWindow.IsAutomaticOnScreenPlacementEnabledProperty, (!newValue));
+                    sidePanel.SetCurrentValue(SiCFloatingWindow.IsAutomaticOnScreenPlacementEnabledProperty, !newValue);
                     
                     if (newValue)
                     {
@@ -259,8 +259,6 @@ namespace FenraNo.CustomControls
             SiCSidePanelWindow sidePanel = sender as SiCSidePanelWindow;
             if (sidePanel != null)
             {
-                var newValue = (double?)args.NewValue;
-
                 if (sidePanel.DockOffsetChanged != null)
                 {
                     sidePanel.DockOffsetChanged(sidePanel, EventArgs.Empty);
@@ -409,7 +407,7 @@ namespace FenraNo.CustomControls
 
         private static void SetIsNonDockableSidePanelWindowOver(DependencyObject obj, bool value)
         {
-            obj.SetValue(_IsNonDockableSidePanelWindowOverPropertyKey, value);
+            obj.SetValue(IsNonDockableSidePanelWindowOverPropertyKey, value);
         }
 
         /// <summary>
@@ -846,10 +844,10 @@ namespace FenraNo.CustomControls
             {
                 base.OnChildDesiredSizeChanged(child);
                
-                if (!_isRefreshChildMaxDesiredSizeQueued) // Queuing notwendig, um bei schnell aufeinanderfolgenden Änderungen das SizeToContent-Zeugs nicht zu häufig aufzurufen (ansonsten auch das Event OnDockableDesiredSizeChanged, etc.)
+                if (!_isUpdateMaxChildDesiredSizeQueued) // Queuing notwendig, um bei schnell aufeinanderfolgenden Änderungen das SizeToContent-Zeugs nicht zu häufig aufzurufen (ansonsten auch das Event OnDockableDesiredSizeChanged, etc.)
                 {
                     Dispatcher.BeginInvoke(_updateSizePriority, new Action(UpdateMaxChildDesiredSize));
-                    _isRefreshChildMaxDesiredSizeQueued = true;
+                    _isUpdateMaxChildDesiredSizeQueued = true;
                 }
             }
         }
@@ -942,7 +940,7 @@ namespace FenraNo.CustomControls
 
                         SetIsDockableSidePanelWindowOver(element, isMatching); // IsDockableSidePanelWindowOver aktiv?/null
 
-                        SetIsNonDockableSidePanelWindowOver(element, (!isMatching)); // IsNonDockableSidePanelWindowOver aktiv? / null
+                        SetIsNonDockableSidePanelWindowOver(element, !isMatching); // IsNonDockableSidePanelWindowOver aktiv? / null
 
                         if (!dockPreviewStatus) // falls false, prüfen, ob Preview aktiviert ist
                         {
@@ -979,9 +977,7 @@ namespace FenraNo.CustomControls
             Rect thisBounds = Bounds;
 
             // A window without area, such as one not yet laid out, is never over a drop element.
-            bool found = (thisBounds.Width > 0) && (thisBounds.Height > 0) && elementBounds.IntersectsWith(thisBounds);
-
-            return found;
+            return (thisBounds.Width > 0) && (thisBounds.Height > 0) && elementBounds.IntersectsWith(thisBounds);
         }
 
         private void DockIfPossible()
@@ -1046,9 +1042,9 @@ namespace FenraNo.CustomControls
                 }
             }
 
-            if (_isRefreshChildMaxDesiredSizeQueued)
+            if (_isUpdateMaxChildDesiredSizeQueued)
             {
-                _isRefreshChildMaxDesiredSizeQueued = false;
+                _isUpdateMaxChildDesiredSizeQueued = false;
             }
         }
 
