@@ -286,11 +286,11 @@ namespace FenraNo.CustomControls
         /// </summary>
         public SiCDateSelector()
         {
-            // comboOne holds days, comboTwo months and comboThr years; the switches below assign
-            // them to the three positions by regional date order.
-            ObservableCollection<SiCComboBoxItem> comboOne = new ObservableCollection<SiCComboBoxItem>();
-            ObservableCollection<SiCComboBoxItem> comboTwo = new ObservableCollection<SiCComboBoxItem>();
-            ObservableCollection<SiCComboBoxItem> comboThr = new ObservableCollection<SiCComboBoxItem>();
+            // The switches below assign days, months and years to the three positions by regional
+            // date order.
+            ObservableCollection<SiCComboBoxItem> days = new ObservableCollection<SiCComboBoxItem>();
+            ObservableCollection<SiCComboBoxItem> months = new ObservableCollection<SiCComboBoxItem>();
+            ObservableCollection<SiCComboBoxItem> years = new ObservableCollection<SiCComboBoxItem>();
             SiCComboBoxItem item;
 
             // Monate
@@ -307,7 +307,7 @@ namespace FenraNo.CustomControls
                     // as they are.
                     item.Content = ("" + i);
                 }
-                comboTwo.Add(item);
+                months.Add(item);
             }
 
             // Tage
@@ -322,7 +322,7 @@ namespace FenraNo.CustomControls
                 {
                     item.Content = ("" + i);
                 }
-                comboOne.Add(item);
+                days.Add(item);
             }
 
             // Jahre
@@ -330,7 +330,7 @@ namespace FenraNo.CustomControls
             {
                 item = new SiCComboBoxItem();
                 item.Content = ("" + i);
-                comboThr.Add(item);
+                years.Add(item);
             }
 
             // Datumsreihenfolge ermitteln
@@ -343,7 +343,7 @@ namespace FenraNo.CustomControls
             switch (order[0].ElementAt(0))
             {
                 case 'M':
-                    ComboBox1_Items = comboTwo;
+                    ComboBox1_Items = months;
                     // Length 2 for day and month and 4 for year is the digit count the
                     // text-changed handler compares with MaxLength before moving focus to the next
                     // box.
@@ -351,12 +351,12 @@ namespace FenraNo.CustomControls
                     ComboBox1_Watermark = monthWM;
                     break;
                 case 'd':
-                    ComboBox1_Items = comboOne;
+                    ComboBox1_Items = days;
                     ComboBox1_Length = 2;
                     ComboBox1_Watermark = dayWM;
                     break;
                 case 'y':
-                    ComboBox1_Items = comboThr;
+                    ComboBox1_Items = years;
                     ComboBox1_Length = 4;
                     ComboBox1_Watermark = yearWM;
                     break;
@@ -364,17 +364,17 @@ namespace FenraNo.CustomControls
             switch (order[1].ElementAt(0))
             {
                 case 'M':
-                    ComboBox2_Items = comboTwo;
+                    ComboBox2_Items = months;
                     ComboBox2_Length = 2;
                     ComboBox2_Watermark = monthWM;
                     break;
                 case 'd':
-                    ComboBox2_Items = comboOne;
+                    ComboBox2_Items = days;
                     ComboBox2_Length = 2;
                     ComboBox2_Watermark = dayWM;
                     break;
                 case 'y':
-                    ComboBox2_Items = comboThr;
+                    ComboBox2_Items = years;
                     ComboBox2_Length = 4;
                     ComboBox2_Watermark = yearWM;
                     break;
@@ -383,17 +383,17 @@ namespace FenraNo.CustomControls
             {
               
                 case 'M':
-                    ComboBox3_Items = comboTwo;
+                    ComboBox3_Items = months;
                     ComboBox3_Length = 2;
                     ComboBox3_Watermark = monthWM;
                     break;
                 case 'd':
-                    ComboBox3_Items = comboOne;
+                    ComboBox3_Items = days;
                     ComboBox3_Length = 2;
                     ComboBox3_Watermark = dayWM;
                     break;
                 case 'y':
-                    ComboBox3_Items = comboThr;
+                    ComboBox3_Items = years;
                     ComboBox3_Length = 4;
                     ComboBox3_Watermark = yearWM;
                     break;
@@ -442,8 +442,7 @@ namespace FenraNo.CustomControls
             DateTime dtm;
             // Parsed with the current culture, so the text must follow the same regional format
             // the boxes were built from.
-            bool ret = DateTime.TryParse(DateValue, out dtm);
-            if (ret)
+            if (DateTime.TryParse(DateValue, out dtm))
             {
                 string[] erg = new string[3];
                 string[] pattern = DateTimeFormatInfo.CurrentInfo.ShortDatePattern.Split(DateTimeFormatInfo.CurrentInfo.DateSeparator.ToCharArray());
@@ -655,7 +654,7 @@ namespace FenraNo.CustomControls
             SiCComboBox comboBox = sender as SiCComboBox;
             // These separator keys are swallowed and move to the next box instead, so typing
             // "12.05.2020" fills all three boxes in turn.
-            List<Key> nextCaseKeys = new List<Key>{Key.Divide, Key.OemPeriod, Key.OemMinus, Key.Divide, Key.Subtract, Key.Decimal, Key.OemComma, Key.Space};
+            List<Key> nextCaseKeys = new List<Key>{Key.Divide, Key.OemPeriod, Key.OemMinus, Key.Subtract, Key.Decimal, Key.OemComma, Key.Space};
             if (comboBox != null && nextCaseKeys.Contains(e.Key))
             {
                 e.Handled = true;
