@@ -175,11 +175,10 @@ namespace FenraNo.CustomControls
             SiCTextBox element = sender as SiCTextBox;
             if (element != null && args.NewValue != null)
             {
-                bool newArg = (bool)args.NewValue;
                 // Only a transition to true acts. The reset to false is posted at Send priority,
                 // so the property behaves like a push button and the next true is a real change
                 // again.
-                if (newArg)
+                if ((bool)args.NewValue)
                 {
                     //Focus und text marieren
                     if (element.IsEnabled && element.Focusable)
@@ -417,8 +416,8 @@ namespace FenraNo.CustomControls
                     double value;
                     if (double.TryParse(Text, out value))
                     {
-                        SetCurrentValue(IsNumericalValueOutOfRangeProperty, (value <= NumericalValueRangeMaximum &&
-                                        value >= NumericalValueRangeMinimum) ? false : true);
+                        SetCurrentValue(IsNumericalValueOutOfRangeProperty, !(value <= NumericalValueRangeMaximum &&
+                                        value >= NumericalValueRangeMinimum));
                         // Whenever the text parses, validation errors on the Text binding are
                         // cleared, whether the value is in range or not. Unbound text has none.
                         BindingExpression textBinding = GetBindingExpression(TextProperty);
@@ -453,12 +452,12 @@ namespace FenraNo.CustomControls
             //Enter löst aus.
             if (!AcceptsReturn)
             {
-                raiseCommand = e.Key == Key.Return || e.Key == Key.Return;
+                raiseCommand = e.Key == Key.Return;
             }
             //Enter-Taste löst nur aus wenn auch die Ctrl-Taste gedrückt wird.
             else
             {
-                raiseCommand = (e.Key == Key.Return || e.Key == Key.Return) && Keyboard.Modifiers.HasFlag(ModifierKeys.Control);
+                raiseCommand = e.Key == Key.Return && Keyboard.Modifiers.HasFlag(ModifierKeys.Control);
             }
 
             //RaiseCommand
@@ -513,7 +512,7 @@ namespace FenraNo.CustomControls
             if (this.Command != null)
             {
                 //nur das getrimmte Zeug soll zurückgegeben werden.
-                SetCurrentValue(TextProperty, (Text.Trim()));
+                SetCurrentValue(TextProperty, Text.Trim());
 
                 // Routed commands receive CommandTarget for routing, and run only when that target
                 // allows it. Any other ICommand gets only the parameter.
