@@ -46,7 +46,7 @@ namespace FenraNo.CustomControls
             // set to something lower.
             DisabledOpacityProperty =
                 DependencyProperty.Register(nameof(DisabledOpacity), typeof(double), typeof(SiCTextBlock),
-                new FrameworkPropertyMetadata((double)1,
+                new FrameworkPropertyMetadata(1d,
                     DisabledOpacityPropertyChanged));
             
             StringFormatProperty =
@@ -73,7 +73,7 @@ namespace FenraNo.CustomControls
             OpacityProperty.OverrideMetadata(typeof(SiCTextBlock), new FrameworkPropertyMetadata((PropertyChangedCallback)null, OpacityPropertyCoerceValue));
             // This adds a changed callback to the inherited IsEnabled, so every enable toggle,
             // including one inherited from a parent, re-runs the opacity coercion.
-            IsEnabledProperty.OverrideMetadata(typeof(SiCTextBlock), new FrameworkPropertyMetadata(IsEnabledPropertyPropertyChanged));
+            IsEnabledProperty.OverrideMetadata(typeof(SiCTextBlock), new FrameworkPropertyMetadata(IsEnabledPropertyChanged));
         }
 
         #endregion Static Constructor
@@ -181,7 +181,7 @@ namespace FenraNo.CustomControls
         /// <summary>
         /// Starten des Coerce-Callbacks wenn IsEnbaled sich ändert.
         /// </summary>
-        private static void IsEnabledPropertyPropertyChanged(DependencyObject sender, DependencyPropertyChangedEventArgs args)
+        private static void IsEnabledPropertyChanged(DependencyObject sender, DependencyPropertyChangedEventArgs args)
         {
             var element = sender as SiCTextBlock;
             if (element != null)
