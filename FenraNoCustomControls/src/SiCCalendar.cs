@@ -90,7 +90,7 @@ namespace FenraNo.CustomControls
             DateTime? firstSelected = SelectedDates.Count > 0 ? SelectedDates.Min() : (DateTime?)null;
             if (firstSelected < (currentDate ?? DateTime.Today))
                 currentDate = firstSelected;
-            if (currentDate != null && currentDate.HasValue)
+            if (currentDate.HasValue)
                 BlackoutDates.Add(new CalendarDateRange(DateTime.MinValue, currentDate.Value.AddDays(-1)));
             else
                 BlackoutDates.AddDatesInPast();

@@ -80,8 +80,7 @@ namespace FenraNo.Helpers
                 // Any parse failure ends here, including null, non-digits and values beyond the
                 // int range. Leading zeros are dropped, so "004" gives 4, and a numeric code
                 // formatted back from this value loses its padding.
-                int num = int.Parse(NumericCode);
-                return num;
+                return int.Parse(NumericCode);
             }
             catch (System.Exception)
             {
