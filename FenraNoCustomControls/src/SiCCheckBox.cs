@@ -211,8 +211,7 @@ namespace FenraNo.CustomControls
         {
             // The default brush is looked up once, when the class is first used, and is not
             // updated later. If the resource is missing or is not a SolidColorBrush, the default
-            // is null. Application.Current must be non-null at that moment, or the type
-            // initializer throws.
+            // is null, as it is when no application is running at that moment.
             get { return (SolidColorBrush)GetValue(CheckedBrushProperty); }
             set { SetValue(CheckedBrushProperty, value); }
         }
